@@ -13,9 +13,9 @@ namespace Celeste.Mod.LORRITIA.MandatoryTrainingCode;
 /// Disables the talk prompt of every LuaTalker in the level, once, when this entity wakes.
 /// </summary>
 [CustomEntity("LORRITIA/MandatoryTraining/LuaTalkerRemover")]
-public class LuaTalkerRemover(Vector2 position, bool Special) : Entity(position)
+public class LuaTalkerRemover(Vector2 position, bool special) : Entity(position)
 {
-    private readonly bool Special = Special;
+    private readonly bool Special = special;
 
     /// <summary>
     /// Resolved by name through reflection, so this holds null when no assembly defines the type.
