@@ -10,7 +10,7 @@ using Monocle;
 namespace Celeste.Mod.LORRITIA.MandatoryTrainingCode;
 
 /// <summary>
-/// Disables the talk prompt of every LuaTalker in the level, once, when this entity wakes.
+/// Disables the talk prompt of each flagged LuaTalker in the level, once, when this entity wakes.
 /// </summary>
 [CustomEntity("LORRITIA/MandatoryTraining/LuaTalkerRemover")]
 public class LuaTalkerRemover(Vector2 position, bool special) : Entity(position)
